@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Globalization;
+
+using Tools;
+
+
+
+namespace com.bratanix
+{
+    internal sealed class Packet : PacketBase
+    {
+        public Packet(LineDataBase result) : base(result)
+        {
+        }
+
+        public override void Process()
+        {
+            List<string> sbdescr = new List<string>();
+
+            var ec = CultureInfo.GetCultureInfo("el-GR");
+
+            var st = NumberStyles.AllowLeadingWhite |
+                     NumberStyles.AllowTrailingWhite |
+                     NumberStyles.AllowLeadingSign |
+                     NumberStyles.AllowDecimalPoint |
+                     NumberStyles.AllowThousands;
+
+
+            // Fields are read from the right because the description between code and unit varies
+            // in word count.
+            foreach (string line in lines)
+            {
+                string[] ls = line.Trim().Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+
+                int ll = ls.Length;
+
+
+                // Each value is stored only if all fields to its right parsed; a failed parse
+                // stops the chain, keeping earlier values.
+                if (decimal.TryParse(ls[ll - 1], st, ec, out decimal localdecimal))
+                {
+                    Data.vatperc = localdecimal;
+                    if (decimal.TryParse(ls[ll - 2], st, ec, out localdecimal))
+                    {
+                        Data.finalvalue = localdecimal;
+                        if (decimal.TryParse(ls[ll - 3], st, ec, out localdecimal))
+                        {
+                            Data.discount = localdecimal;
+                            if (decimal.TryParse(ls[ll - 4], st, ec, out localdecimal))
+                            {
+                                Data.discountper = localdecimal;
+                                // Field ll-5 is skipped; price is ll-6, quantity ll-7, unit ll-8.
+                                if (decimal.TryParse(ls[ll - 6], st, ec, out localdecimal))
+                                {
+                                    Data.price = localdecimal;
+                                    if (decimal.TryParse(ls[ll - 7], st, ec, out localdecimal))
+                                    {
+                                        Data.quantity = localdecimal;
+                                        Data.unit = ls[ll - 8];
+                                        // The code is the first two words, e.g. "12345" and
+                                        // "AB123" become "12345 AB123".
+                                        Data.code = ls[0] + " " + ls[1];
+                                        // Words between the code and the unit form the
+                                        // description; on an 11-word line that is words 2 and 3
+                                        // only.
+                                        for (int i = 2; i < ll - 8; i++)
+                                        {
+                                            sbdescr.Add(ls[i]);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                
+            }
+            // Description words from every line of the packet are joined with single spaces.
+            Data.description = string.Join(" ", sbdescr.ToArray());
+        }
+
+    }
+}
