@@ -17,7 +17,7 @@ namespace com.bratanix
 
         public override void Process()
         {
-            List<string> sbdescr = new List<string>();
+            List<string> descriptionWords = new List<string>();
 
             var ec = CultureInfo.GetCultureInfo("el-GR");
 
@@ -39,25 +39,25 @@ namespace com.bratanix
 
                 // Each value is stored only if all fields to its right parsed; a failed parse
                 // stops the chain, keeping earlier values.
-                if (decimal.TryParse(ls[ll - 1], st, ec, out decimal localdecimal))
+                if (decimal.TryParse(ls[ll - 1], st, ec, out decimal value))
                 {
-                    Data.vatperc = localdecimal;
-                    if (decimal.TryParse(ls[ll - 2], st, ec, out localdecimal))
+                    Data.vatperc = value;
+                    if (decimal.TryParse(ls[ll - 2], st, ec, out value))
                     {
-                        Data.finalvalue = localdecimal;
-                        if (decimal.TryParse(ls[ll - 3], st, ec, out localdecimal))
+                        Data.finalvalue = value;
+                        if (decimal.TryParse(ls[ll - 3], st, ec, out value))
                         {
-                            Data.discount = localdecimal;
-                            if (decimal.TryParse(ls[ll - 4], st, ec, out localdecimal))
+                            Data.discount = value;
+                            if (decimal.TryParse(ls[ll - 4], st, ec, out value))
                             {
-                                Data.discountper = localdecimal;
+                                Data.discountper = value;
                                 // Field ll-5 is skipped; price is ll-6, quantity ll-7, unit ll-8.
-                                if (decimal.TryParse(ls[ll - 6], st, ec, out localdecimal))
+                                if (decimal.TryParse(ls[ll - 6], st, ec, out value))
                                 {
-                                    Data.price = localdecimal;
-                                    if (decimal.TryParse(ls[ll - 7], st, ec, out localdecimal))
+                                    Data.price = value;
+                                    if (decimal.TryParse(ls[ll - 7], st, ec, out value))
                                     {
-                                        Data.quantity = localdecimal;
+                                        Data.quantity = value;
                                         Data.unit = ls[ll - 8];
                                         // The code is the first two words, e.g. "12345" and
                                         // "AB123" become "12345 AB123".
@@ -67,7 +67,7 @@ namespace com.bratanix
                                         // only.
                                         for (int i = 2; i < ll - 8; i++)
                                         {
-                                            sbdescr.Add(ls[i]);
+                                            descriptionWords.Add(ls[i]);
                                         }
                                     }
                                 }
@@ -79,7 +79,7 @@ namespace com.bratanix
                 
             }
             // Description words from every line of the packet are joined with single spaces.
-            Data.description = string.Join(" ", sbdescr.ToArray());
+            Data.description = string.Join(" ", descriptionWords);
         }
 
     }
