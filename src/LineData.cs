@@ -15,11 +15,9 @@ namespace com.bratanix
 
         public LineData(string line) : base(line)
         {
-            int wl = words.Length;
-
             // Only lines with at least 11 words that match the pattern clear the error flag and
             // count as items.
-            if (wl >= 11 && Regex.Match(line, pattern, RegexOptions.IgnoreCase).Success)
+            if (words.Length >= 11 && Regex.Match(line, pattern, RegexOptions.IgnoreCase).Success)
             {
                 error = false;
             }
