@@ -63,8 +63,7 @@ namespace com.bratanix
                                         // "AB123" become "12345 AB123".
                                         Data.code = ls[0] + " " + ls[1];
                                         // Words between the code and the unit form the
-                                        // description; on an 11-word line that is words 2 and 3
-                                        // only.
+                                        // description; on an 11-word line that is word 2 only.
                                         for (int i = 2; i < ll - 8; i++)
                                         {
                                             descriptionWords.Add(ls[i]);
